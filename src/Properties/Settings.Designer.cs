@@ -16,12 +16,24 @@ namespace MappaMeteo.Properties {
             }
         }
         
-        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("YOUR_WEATHER_API_KEY")]
         public string ApiKey {
             get {
                 return ((string)(this["ApiKey"]));
+            }
+            set {
+                this["ApiKey"] = value;
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://api.openweathermap.org/data/2.5/")]
+        public string IndirizzoApi {
+            get {
+                return ((string)(this["IndirizzoApi"]));
             }
         }
     }
