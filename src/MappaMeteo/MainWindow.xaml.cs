@@ -74,8 +74,7 @@ namespace MappaMeteo
             foreach (InfoCitta info in sd.Citta)
             {
                 PointLatLng punto = new PointLatLng(info.Lat, info.Long);
-                GMap.NET.WindowsPresentation.GMapMarker marker;
-                marker = new GMap.NET.WindowsPresentation.GMapMarker(punto);
+                GMapMarker marker = new GMapMarker(punto);
 
                 if (rbTemp.IsChecked == true)
                 {
