@@ -56,7 +56,7 @@ namespace MappaMeteo
             zonaRitaglio.Add(new Point(13.7, 46.8));    // Confine italiano con via Slogenia ed Austria
             zonaRitaglio.Add(new Point(10.1, 47.0));    // Confine italiano con via Austria, Svizzera
 
-            Wait.Visibility = System.Windows.Visibility.Collapsed;
+            Wait.Visibility = Visibility.Collapsed;
         }
         
         /// <summary>
@@ -66,7 +66,7 @@ namespace MappaMeteo
         private void AggiornaMarker(StrutturaDati sd)
         {
             // Aggiorna data e ora nel messaggio
-            lbData.Visibility = System.Windows.Visibility.Visible;
+            lbData.Visibility = Visibility.Visible;
             lbData.Content = sd.Data.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 
             mappa.Markers.Clear();
@@ -159,7 +159,7 @@ namespace MappaMeteo
 
                 lbData.Dispatcher.Invoke(() =>
                 {
-                    lbData.Visibility = System.Windows.Visibility.Hidden;
+                    lbData.Visibility = Visibility.Hidden;
                 });
 
                 // Genera una nuova struttura dati
