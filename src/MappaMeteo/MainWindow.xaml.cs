@@ -53,7 +53,7 @@ namespace MappaMeteo
             zonaRitaglio.Add(new Point(15.1, 36.4));    // Sicilia meridionale
             zonaRitaglio.Add(new Point(18.9, 40.4));    // Mar Jonio, scendendo lungo il tacco e la punta
             zonaRitaglio.Add(new Point(13.3, 45.1));    // Mar Adriatico settentrionale
-            zonaRitaglio.Add(new Point(13.7, 46.8));    // Confine italiano con via Slogenia ed Austria
+            zonaRitaglio.Add(new Point(13.7, 46.8));    // Confine italiano con via Slovenia ed Austria
             zonaRitaglio.Add(new Point(10.1, 47.0));    // Confine italiano con via Austria, Svizzera
 
             Wait.Visibility = Visibility.Collapsed;
