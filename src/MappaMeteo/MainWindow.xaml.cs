@@ -79,14 +79,14 @@ namespace MappaMeteo
                 if (rbTemp.IsChecked == true)
                 {
                     // Seleziona i colori di riempimento e testo per il marker
-                    string c1 = (info.TemperaturaCelsius != sd.TemperaturaMax) &&
+                    string coloreTesto = (info.TemperaturaCelsius != sd.TemperaturaMax) &&
                                 (info.TemperaturaCelsius != sd.TemperaturaMin) ?
                                     "Black" : "White";
-                    string c2 = (info.TemperaturaCelsius == sd.TemperaturaMax) ?
+                    string coloreRiempimento = (info.TemperaturaCelsius == sd.TemperaturaMax) ?
                                     "Red" :
                                     (info.TemperaturaCelsius == sd.TemperaturaMin) ?
                                         "Blue" : "Yellow";
-                    Riquadro r = new Riquadro(info.TemperaturaCelsius.ToString(), c1, c2);
+                    Riquadro r = new Riquadro(info.TemperaturaCelsius.ToString(), coloreTesto, coloreRiempimento);
                     r.ToolTip = info.Localita;
 
                     marker.Shape = r;
